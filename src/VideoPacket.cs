@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using GT;
-using GT.Utilities;
 using EasyImages;
 
 namespace MEdiaSpaceCore
@@ -59,11 +58,12 @@ namespace MEdiaSpaceCore
             {
                 case Constants.VIDEO_PROTOCOLS.RAW:
                 {
-                    // Assumes the stride equals width*3; a 641-pixel width gives 1923 bytes per
-                    // row but a stride of 1924, so rows would be copied skewed.
-                    int dataSize = bitmap.Width * bitmap.Height * Constants.BYTES_PER_PIXEL;
-                    _imageData = new byte[dataSize];
-                    System.Runtime.InteropServices.Marshal.Copy(bData.Scan0, _imageData, 0, dataSize);
+                    // Rows are padded to the stride (a 641-pixel width gives 1923 bytes per row
+                    // but a stride of 1924), so each row is copied on its own.
+                    int rowSize = bitmap.Width * Constants.BYTES_PER_PIXEL;
+                    _imageData = new byte[rowSize * bitmap.Height];
+                    for (int y = 0; y < bitmap.Height; y++)
+                        System.Runtime.InteropServices.Marshal.Copy(bData.Scan0 + y * bData.Stride, _imageData, y * rowSize, rowSize);
                     break;
                 }
                 case Constants.VIDEO_PROTOCOLS.JPEG:
@@ -107,18 +107,14 @@ namespace MEdiaSpaceCore
                         {
                             throw new Exception("Invalid image dimensions for video packet decoding");
                         }
-                        unsafe
-                        {
-                            fixed (byte* p = _imageData)
-                            {
-                                System.IntPtr address = new System.IntPtr(p);
-                                // This Bitmap uses the array's memory through a pointer that is
-                                // pinned only inside the fixed block, so it stays valid only while
-                                // the array does not move.
-                                _decodedImageData = new Bitmap(_width, _height, _width * Constants.BYTES_PER_PIXEL,
-                                                               PixelFormat.Format24bppRgb, address);
-                            }
-                        }
+                        // The Bitmap owns its pixels, copied in row by row to its own stride.
+                        _decodedImageData = new Bitmap(_width, _height, PixelFormat.Format24bppRgb);
+                        BitmapData dData = _decodedImageData.LockBits(new Rectangle(0, 0, _width, _height),
+                                                                      ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                        int rowSize = _width * Constants.BYTES_PER_PIXEL;
+                        for (int y = 0; y < _height; y++)
+                            System.Runtime.InteropServices.Marshal.Copy(_imageData, y * rowSize, dData.Scan0 + y * dData.Stride, rowSize);
+                        _decodedImageData.UnlockBits(dData);
                         break;
                     }
                     case Constants.VIDEO_PROTOCOLS.JPEG:
@@ -128,8 +124,6 @@ namespace MEdiaSpaceCore
                         MemoryStream mstream = new MemoryStream();
                         mstream.Write(_imageData, 0, _imageData.Length);
                         _decodedImageData = new Bitmap(mstream);
-                        mstream.Close();
-                        mstream.Dispose();
                         break;
                     }
                     default:

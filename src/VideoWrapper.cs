@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Net.Sockets;
 using GT;
 using GT.Net;
-using GT.Utilities;
 using EasyImages;
 
 namespace MEdiaSpaceCore {
