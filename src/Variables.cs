@@ -283,14 +283,12 @@ namespace MEdiaSpaceCore
             }
             foreach (string key in _transients.Keys)
             {
-                _remotesToIgnore.Add(key);
                 _objStream.Send(new ValuePacket(key, _transients[key]));
             }
             foreach (SettingsProperty property in Properties.Settings.Default.Properties)
             {
                 string name = property.Name;
                 object value = Properties.Settings.Default.GetType().GetProperty(name).GetValue(Properties.Settings.Default, null);
-                _remotesToIgnore.Add(name);
                 _objStream.Send(new ValuePacket(name, value));
             }
         }
@@ -346,7 +344,6 @@ namespace MEdiaSpaceCore
             }
             if (_objStream != null)
             {
-                _remotesToIgnore.Add(name);
                 _objStream.Send(new ValuePacket(name, value));
             }
             SendNotifications(name);
