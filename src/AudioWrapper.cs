@@ -34,6 +34,12 @@ namespace MEdiaSpaceCore
         private String _sinkUsername = null;
         private Call _skypeCall = null;
 
+        public AudioWrapper()
+        {
+            _skypeObject.CallStatus += _skypeObject_CallStatus;
+            _skypeObject.UserStatus += _skypeObject_UserStatus;
+        }
+
         public String CurrentHandle()
         {
             if (_skypeObject != null)
