@@ -25,8 +25,9 @@ namespace MEdiaSpaceCore
         protected void DisplayImageInPictureBox(PictureBox pbox, Image image)
         {
 
-            // pbox is dereferenced here before the null check below, so a null pbox throws here
-            // rather than returning.
+            if (pbox == null || pbox.Height == 0)
+                return;
+
             if (pbox.InvokeRequired)
             {
                 SetPictureBoxImage setPicVelegate = new SetPictureBoxImage(DisplayImageInPictureBox);
@@ -35,9 +36,6 @@ namespace MEdiaSpaceCore
                 this.BeginInvoke(setPicVelegate, new object[] { pbox, image });
                 return;
             }
-
-            if (pbox == null || pbox.Height == 0)
-                return;
 
             if (image == null || image.Height == 0)
             {
@@ -62,8 +60,10 @@ namespace MEdiaSpaceCore
                 resizedImageWidth = pbox.Width;
                 resizedImageHeight = (int)(pbox.Width / imageRatio);
             }
-            // A zero-width or zero-height result, from a very narrow box or image, makes this
-            // Bitmap constructor throw.
+            // A very narrow box or image would give a zero side, which this Bitmap constructor
+            // rejects, so each side keeps at least one pixel.
+            resizedImageWidth = Math.Max(1, resizedImageWidth);
+            resizedImageHeight = Math.Max(1, resizedImageHeight);
             Image resizedImage = new Bitmap(resizedImageWidth, resizedImageHeight);
             Graphics g = Graphics.FromImage(resizedImage);
             g.DrawImage(image, 
@@ -71,8 +71,10 @@ namespace MEdiaSpaceCore
                         new Rectangle(0, 0, image.Width, image.Height),
                         GraphicsUnit.Pixel);
             g.Dispose();
-            // The previous image assigned to the box is not disposed here.
+            Image previousImage = pbox.Image;
             pbox.Image = resizedImage;
+            if (previousImage != null)
+                previousImage.Dispose();
         }
 
 
