@@ -208,14 +208,15 @@ namespace MEdiaSpaceCore {
 
             // Only send a frame when we've received an ACK
             if (_ackReceived == false) return;
+            // Cleared before sending, so the next frame waits for the peer's ACK to this one even
+            // when that ACK arrives while this frame is still being sent.
+            _ackReceived = false;
 
             _stream.Send(videoPacket, new MessageDeliveryRequirements(Reliability.Reliable, MessageAggregation.Aggregatable, Ordering.Ordered));
             _previousFrameBroadcastTime = DateTime.Now.Ticks;
             if (ImageSent != null) {
                 ImageSent(e.Bitmap);
             }
-            // Cleared after sending so the next frame waits for the peer's ACK.
-            _ackReceived = false;
         }
     }
 }

@@ -37,6 +37,8 @@ namespace GT.Net
                 if (!_connections.TryGetValue(server, out connection))
                 {
                     connection = Connect(address, port);
+                    // Wait for the relay's greeting: from then on it relays messages to this client.
+                    if (Frames.Read(connection) == null) throw new IOException("The relay closed the connection");
                     _connections[server] = connection;
                     StartThread(() => Receive(server, connection));
                     if (_connections.Count == 1) StartThread(Tick);

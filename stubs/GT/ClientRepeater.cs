@@ -45,7 +45,13 @@ namespace GT.Net
                     TcpClient tcp = _listener.AcceptTcpClient();
                     tcp.NoDelay = true;
                     NetworkStream client = tcp.GetStream();
-                    lock (_clients) _clients.Add(client);
+                    lock (_clients)
+                    {
+                        // The greeting tells the client that messages now reach it; it goes out
+                        // before any message relayed to it.
+                        _clients.Add(client);
+                        Frames.Write(client, Frames.Build(0, new byte[0]));
+                    }
                     Thread relaying = new Thread(() => Relay(client));
                     relaying.IsBackground = true;
                     relaying.Start();
