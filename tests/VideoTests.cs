@@ -55,7 +55,7 @@ namespace MEdiaSpaceCore.Tests
         {
             using (Link link = new Link())
             {
-                VideoWrapper video = new VideoWrapper(Constants.VIDEO_PROTOCOLS.JPEG, 5, 50, image => { });
+                VideoWrapper video = new VideoWrapper(Constants.VIDEO_PROTOCOLS.JPEG, 2, 50, image => { });
                 ManualResetEventSlim imageReceived = new ManualResetEventSlim();
                 video.ImageReceived += image => imageReceived.Set();
                 Wire(video, link.Stream(0, Constants.VIDEO_CHANNEL));
@@ -70,11 +70,12 @@ namespace MEdiaSpaceCore.Tests
 
                 peer.Send(new ACKPacket());
                 Assert.NotNull(NextFrame(atPeer, 5000));
-                Stopwatch sinceFrame = Stopwatch.StartNew();
-                Assert.Null(NextFrame(atPeer, 300));
+                // Acknowledged at once, the next frame still waits for the interval (0.5 s at 2 fps).
                 peer.Send(new ACKPacket());
+                Stopwatch sinceFrame = Stopwatch.StartNew();
                 Assert.NotNull(NextFrame(atPeer, 5000));
-                Assert.True(sinceFrame.ElapsedMilliseconds >= 190);
+                Assert.True(sinceFrame.ElapsedMilliseconds >= 300);
+                Assert.Null(NextFrame(atPeer, 800));
 
                 peer.Send(new VideoPacket(new Bitmap(32, 24), Constants.VIDEO_PROTOCOLS.RAW));
                 object answer;
