@@ -38,7 +38,8 @@ namespace GT.Net
                 {
                     connection = Connect(address, port);
                     // Wait for the relay's greeting: from then on it relays messages to this client.
-                    if (Frames.Read(connection) == null) throw new IOException("The relay closed the connection");
+                    byte greeting;
+                    if (Frames.Read(connection, out greeting) == null) throw new IOException("The relay closed the connection");
                     _connections[server] = connection;
                     StartThread(() => Receive(server, connection));
                     if (_connections.Count == 1) StartThread(Tick);
@@ -89,16 +90,15 @@ namespace GT.Net
 
         private void Receive(string server, Stream connection)
         {
-            byte[] frame;
-            while ((frame = Frames.Read(connection)) != null)
+            byte channel;
+            byte[] payload;
+            while ((payload = Frames.Read(connection, out channel)) != null)
             {
-                byte[] payload = new byte[frame.Length - 5];
-                Array.Copy(frame, 5, payload, 0, payload.Length);
                 ObjectStream stream;
                 lock (_streams)
                 {
                     // A message on a channel that this client has not opened is dropped.
-                    if (!_streams.TryGetValue(server + "/" + frame[0], out stream)) continue;
+                    if (!_streams.TryGetValue(server + "/" + channel, out stream)) continue;
                 }
                 stream.Enqueue(_marshaller.Unmarshal(payload));
             }

@@ -65,9 +65,11 @@ namespace GT.Net
 
         private void Relay(NetworkStream sender)
         {
-            byte[] frame;
-            while ((frame = Frames.Read(sender)) != null)
+            byte channel;
+            byte[] payload;
+            while ((payload = Frames.Read(sender, out channel)) != null)
             {
+                byte[] frame = Frames.Build(channel, payload);
                 List<NetworkStream> others;
                 lock (_clients) others = _clients.FindAll(c => c != sender);
                 foreach (NetworkStream other in others) Frames.Write(other, frame);

@@ -16,17 +16,12 @@ namespace GT.Net
             return frame;
         }
 
-        /// <summary>Reads one whole frame; null when the connection has closed.</summary>
-        public static byte[] Read(Stream stream)
+        /// <summary>Reads one whole frame and gives its payload; null when the connection has closed.</summary>
+        public static byte[] Read(Stream stream, out byte channel)
         {
             byte[] header = ReadExactly(stream, 5);
-            if (header == null) return null;
-            byte[] payload = ReadExactly(stream, BitConverter.ToInt32(header, 1));
-            if (payload == null) return null;
-            byte[] frame = new byte[5 + payload.Length];
-            header.CopyTo(frame, 0);
-            payload.CopyTo(frame, 5);
-            return frame;
+            channel = header == null ? (byte)0 : header[0];
+            return header == null ? null : ReadExactly(stream, BitConverter.ToInt32(header, 1));
         }
 
         private static byte[] ReadExactly(Stream stream, int count)
