@@ -31,10 +31,16 @@ namespace MEdiaSpaceCore.Tests
             return _clients[client].GetObjectStream("127.0.0.1", _port, channel);
         }
 
+        /// <summary>Hands each message that arrives on the stream to handle, as the two ends do.</summary>
+        public static void Deliver(IObjectStream stream, Action<object> handle)
+        {
+            stream.MessagesReceived += s => { object m; while ((m = s.DequeueMessage()) != null) handle(m); };
+        }
+
         public static BlockingCollection<object> Collect(IObjectStream stream)
         {
             BlockingCollection<object> received = new BlockingCollection<object>();
-            stream.MessagesReceived += s => { object m; while ((m = s.DequeueMessage()) != null) received.Add(m); };
+            Deliver(stream, received.Add);
             return received;
         }
 

@@ -12,7 +12,7 @@ namespace MEdiaSpaceCore.Tests
         private static Variables Wire(IObjectStream stream)
         {
             Variables variables = new Variables();
-            stream.MessagesReceived += s => { object m; while ((m = s.DequeueMessage()) != null) variables.HandleIncomingMessage(m); };
+            Link.Deliver(stream, variables.HandleIncomingMessage);
             variables.SetStream(stream);
             return variables;
         }

@@ -13,7 +13,7 @@ namespace MEdiaSpaceCore.Tests
     {
         private static void Wire(VideoWrapper video, IObjectStream stream)
         {
-            stream.MessagesReceived += s => { object m; while ((m = s.DequeueMessage()) != null) video.HandleIncomingMessage(m); };
+            Link.Deliver(stream, video.HandleIncomingMessage);
             video.SetStream(stream);
         }
 
