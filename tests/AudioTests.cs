@@ -86,6 +86,7 @@ namespace MEdiaSpaceCore.Tests
             Assert.Equal("connected True", Next(events));
             Assert.Equal("available True", Next(events));
             Assert.Equal(TCallStatus.clsInProgress, first.Status);
+            Assert.True(Audio.IsTalking());
 
             Call second = Skype.RingIncomingCall();
             Audio.StopCall();
@@ -94,6 +95,7 @@ namespace MEdiaSpaceCore.Tests
             string more;
             Assert.False(events.TryTake(out more, 300));
             Assert.Equal(TCallStatus.clsFinished, first.Status);
+            Assert.False(Audio.IsTalking());
             Assert.Equal(TCallStatus.clsRinging, second.Status);
             Forget(connected, available);
         }

@@ -45,7 +45,7 @@ namespace SKYPE4COMLib
         public event UserStatusHandler UserStatus;
 
         public string CurrentUserHandle { get { return Environment.UserName; } }
-        public TUserStatus CurrentUserStatus { get; private set; }
+        public TUserStatus CurrentUserStatus { get; private set; } = TUserStatus.cusOnline;
         public UserCollection User { get { return new UserCollection(); } }
         public Client Client { get { return _client; } }
         public TAttachmentStatus AttachmentStatus { get; private set; }
