@@ -129,7 +129,7 @@ namespace MEdiaSpaceCore
 			// stored value only leaves the raw radio unchecked; the JPEG radio keeps its designer
 			// default of checked.
 			homeRawRadio.Checked = (s.homeprotocol == 0);
-			interfaceKitFirstRadio.Checked = s.interfacekitfirst;
+			interfaceKitSpecificRadio.Checked = !s.interfacekitfirst;
 			// The integer serial is shown as text here and turned back into an int with
 			// Convert.ToInt32 on OK.
 			interfaceKitSerialField.Text = s.interfacekitserial.ToString ();

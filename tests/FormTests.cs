@@ -33,7 +33,10 @@ namespace MEdiaSpaceCore.Tests
                 Settings.Default.homecompression = 30;
                 Settings.Default.officeprotocol = 0;
                 Settings.Default.homedoorbellsoundfile = "bell.wav";
+                Settings.Default.interfacekitfirst = false;
                 panel.Show();
+                Assert.True(Find<RadioButton>(panel, "interfaceKitSpecificRadio").Checked);
+                Assert.True(Find<TextBox>(panel, "interfaceKitSerialField").Enabled);
                 Assert.Equal(30, Find<TrackBar>(panel, "homeCompressionSlider").Value);
                 Assert.Equal("30%", Find<Label>(panel, "homeCompressionPercent").Text);
                 Assert.True(Find<RadioButton>(panel, "officeRawRadio").Checked);
