@@ -114,7 +114,7 @@ namespace MEdiaSpaceCore
 
         /// <summary>
         /// Answers an incoming call only while no call is tracked, so a second ringing call does
-        /// not replace the current one.
+        /// not replace the current one, and only the tracked call's end ends the conversation.
         /// </summary>
         private void _skypeObject_CallStatus(Call pCall, TCallStatus status)
         {
@@ -139,12 +139,13 @@ namespace MEdiaSpaceCore
                     CallingAvailable(true);
                 }
             }
-            else if (status == TCallStatus.clsBusy ||
+            else if (_skypeCall != null && pCall.Id == _skypeCall.Id &&
+                     (status == TCallStatus.clsBusy ||
                       status == TCallStatus.clsCancelled ||
                       status == TCallStatus.clsFailed ||
                       status == TCallStatus.clsFinished ||
                       status == TCallStatus.clsMissed ||
-                      status == TCallStatus.clsRefused)
+                      status == TCallStatus.clsRefused))
             {
                 if (CallConnected != null)
                 {

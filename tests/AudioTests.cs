@@ -88,15 +88,20 @@ namespace MEdiaSpaceCore.Tests
             Assert.Equal(TCallStatus.clsInProgress, first.Status);
             Assert.True(Audio.IsTalking());
 
+            // A second call that rings and ends unanswered leaves the first one going.
             Call second = Skype.RingIncomingCall();
+            second.Finish();
+            string more;
+            Assert.False(events.TryTake(out more, 300));
+            Assert.Equal(TCallStatus.clsFinished, second.Status);
+            Assert.True(Audio.IsTalking());
+
             Audio.StopCall();
             Assert.Equal("connected False", Next(events));
             Assert.Equal("available True", Next(events));
-            string more;
             Assert.False(events.TryTake(out more, 300));
             Assert.Equal(TCallStatus.clsFinished, first.Status);
             Assert.False(Audio.IsTalking());
-            Assert.Equal(TCallStatus.clsRinging, second.Status);
             Forget(connected, available);
         }
     }

@@ -130,13 +130,16 @@ namespace SKYPE4COMLib
 
     public class Call
     {
+        private static int _lastId;
         private readonly SkypeClass _skype;
 
+        public int Id { get; private set; }
         public TCallStatus Status { get; internal set; }
 
         internal Call(SkypeClass skype, TCallStatus status)
         {
             _skype = skype;
+            Id = Interlocked.Increment(ref _lastId);
             Status = status;
         }
 
