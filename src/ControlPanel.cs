@@ -196,6 +196,7 @@ namespace MEdiaSpaceCore
 				// Grab new file
 				homeMotionSensorSoundField.Text = d.FileName;
 			}
+			d.Dispose ();
 		}
 		
 		/// <summary>
@@ -231,6 +232,7 @@ namespace MEdiaSpaceCore
 				// Grab new file
 				homeDoorbellSoundField.Text = d.FileName;
 			}
+			d.Dispose ();
 		}
 		
 		/// <summary>
@@ -292,7 +294,7 @@ namespace MEdiaSpaceCore
 		
 		private void decimalField_KeyPress (object sender, KeyPressEventArgs e)
 		{
-			String decimalChar = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+			String decimalChar = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 			// Convert.ToChar(string) needs a string of exactly one character and throws
 			// FormatException otherwise, so this filter assumes a single-character separator.
 			char c = Convert.ToChar (decimalChar);
@@ -335,7 +337,18 @@ namespace MEdiaSpaceCore
 			// Moving focus to the OK button makes the field being edited lose focus, so its leave
 			// and validation events fire before any text is read below.
 			acceptButton.Focus ();
-			check = true;
+			// Every number field must parse before any setting is assigned; otherwise OK leaves
+			// the dialog open and the settings as they were.
+			double number;
+			int serial;
+			check = double.TryParse (doorMotorDelayField.Text, out number) &&
+				double.TryParse (homeDoorbellFlashDelayField.Text, out number) &&
+				double.TryParse (homeFrameRateFastField.Text, out number) &&
+				double.TryParse (homeFrameRateSlowField.Text, out number) &&
+				double.TryParse (homeMotionSensorFlashDelayField.Text, out number) &&
+				double.TryParse (officeFrameRateFastField.Text, out number) &&
+				double.TryParse (officeFrameRateSlowField.Text, out number) &&
+				int.TryParse (interfaceKitSerialField.Text, out serial);
 			
 			if (check)
 			{
@@ -378,8 +391,8 @@ namespace MEdiaSpaceCore
 				s.interfacekitfirst = interfaceKitFirstRadio.Checked;
 				// The serial is read even when "Use first InterfaceKit found" is selected and this
 				// field is disabled, so it must still hold a number. Only digits can be typed, so
-				// the text is never negative. A value above 2147483647 makes Convert.ToInt32 throw
-				// OverflowException, and an empty field makes it throw FormatException.
+				// the text is never negative. An empty field or a value above 2147483647 fails the
+				// check above, so it never reaches Convert.ToInt32.
 				s.interfacekitserial = Convert.ToInt32 (interfaceKitSerialField.Text);
 				// With the DropDownList style nothing can be typed, so the index is -1 only when
 				// no item is selected. Otherwise it is the port number itself, because the items

@@ -46,6 +46,22 @@ namespace MEdiaSpaceCore.Tests
                 Find<TrackBar>(panel, "homeCompressionSlider").Value = 80;
                 Find<TextBox>(panel, "homeFrameRateFastField").Text = 12.5.ToString();
                 Find<RadioButton>(panel, "officeJPEGRadio").Checked = true;
+
+                // A cleared number field, or a pasted serial too large for an int, keeps the
+                // dialog open and changes no setting.
+                TextBox slow = Find<TextBox>(panel, "homeFrameRateSlowField");
+                TextBox serial = Find<TextBox>(panel, "interfaceKitSerialField");
+                string slowText = slow.Text, serialText = serial.Text;
+                slow.Text = "";
+                Find<Button>(panel, "acceptButton").PerformClick();
+                Assert.Equal(DialogResult.None, panel.DialogResult);
+                Assert.Equal(30, Settings.Default.homecompression);
+                slow.Text = slowText;
+                serial.Text = "99999999999";
+                Find<Button>(panel, "acceptButton").PerformClick();
+                Assert.Equal(DialogResult.None, panel.DialogResult);
+                Assert.Equal(30, Settings.Default.homecompression);
+                serial.Text = serialText;
                 Find<Button>(panel, "acceptButton").PerformClick();
 
                 Assert.Equal(DialogResult.OK, panel.DialogResult);
@@ -78,7 +94,7 @@ namespace MEdiaSpaceCore.Tests
             using (ControlPanel panel = new ControlPanel())
             {
                 panel.Show();
-                char separator = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator[0];
+                char separator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
                 TextBox rate = Find<TextBox>(panel, "homeFrameRateSlowField");
                 rate.Text = "12";
                 Assert.True(Type(rate, '5'));
