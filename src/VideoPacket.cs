@@ -54,30 +54,35 @@ namespace MEdiaSpaceCore
             _height = bitmap.Height;
             _encoding = encoding;
 
-            switch (_encoding)
+            try
             {
-                case Constants.VIDEO_PROTOCOLS.RAW:
+                switch (_encoding)
                 {
-                    // Rows are padded to the stride (a 641-pixel width gives 1923 bytes per row
-                    // but a stride of 1924), so each row is copied on its own.
-                    int rowSize = bitmap.Width * Constants.BYTES_PER_PIXEL;
-                    _imageData = new byte[rowSize * bitmap.Height];
-                    for (int y = 0; y < bitmap.Height; y++)
-                        System.Runtime.InteropServices.Marshal.Copy(bData.Scan0 + y * bData.Stride, _imageData, y * rowSize, rowSize);
-                    break;
+                    case Constants.VIDEO_PROTOCOLS.RAW:
+                    {
+                        // Rows are padded to the stride (a 641-pixel width gives 1923 bytes per row
+                        // but a stride of 1924), so each row is copied on its own.
+                        int rowSize = bitmap.Width * Constants.BYTES_PER_PIXEL;
+                        _imageData = new byte[rowSize * bitmap.Height];
+                        for (int y = 0; y < bitmap.Height; y++)
+                            System.Runtime.InteropServices.Marshal.Copy(bData.Scan0 + y * bData.Stride, _imageData, y * rowSize, rowSize);
+                        break;
+                    }
+                    case Constants.VIDEO_PROTOCOLS.JPEG:
+                    {
+                        JPEG jpeg = new JPEG(bitmap, compressionRatio);
+                        _imageData = jpeg.GetByteArray();
+                        break;
+                    }
+                    default:
+                        throw new Exception("Invalid encoding protocol for video packet encoding");
                 }
-                case Constants.VIDEO_PROTOCOLS.JPEG:
-                {
-                    JPEG jpeg = new JPEG(bitmap, compressionRatio);
-                    _imageData = jpeg.GetByteArray();
-                    break;
-                }
-                default:
-                    throw new Exception("Invalid encoding protocol for video packet encoding");
             }
-
-            // clear locked data
-            bitmap.UnlockBits(bData);
+            finally
+            {
+                // clear locked data
+                bitmap.UnlockBits(bData);
+            }
         }
 
         public int getWidth()
