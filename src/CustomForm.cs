@@ -30,10 +30,10 @@ namespace MEdiaSpaceCore
 
             if (pbox.InvokeRequired)
             {
-                SetPictureBoxImage setPicVelegate = new SetPictureBoxImage(DisplayImageInPictureBox);
+                SetPictureBoxImage setPictureBoxImage = new SetPictureBoxImage(DisplayImageInPictureBox);
                 // BeginInvoke returns without waiting, so the update is applied later on the UI
                 // thread.
-                this.BeginInvoke(setPicVelegate, new object[] { pbox, image });
+                this.BeginInvoke(setPictureBoxImage, new object[] { pbox, image });
                 return;
             }
 
