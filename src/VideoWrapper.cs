@@ -199,9 +199,9 @@ namespace MEdiaSpaceCore {
             // elapsed since the last time we sent is small and positive,
             // then skip this frame.
             double dt;
-            // Ticks are 100 ns, so dividing by 10,000,000 gives seconds; at 15 fps the minimum gap
-            // is 1/15 ≈ 0.067 s.
-            dt = (DateTime.Now.Ticks - _previousFrameBroadcastTime) / 10000000.0;
+            // Ticks are 100 ns, so dividing by TicksPerSecond gives seconds; at 15 fps the minimum
+            // gap is 1/15 ≈ 0.067 s.
+            dt = (DateTime.Now.Ticks - _previousFrameBroadcastTime) / (double)TimeSpan.TicksPerSecond;
             // A negative dt, such as when the clock moves back, never blocks sending.
             if (dt > 0 && dt < 1.0/_currentFramerate) 
                 return;
