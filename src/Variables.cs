@@ -321,7 +321,7 @@ namespace MEdiaSpaceCore
                 }
                 else if (_transients.ContainsKey(packet.key))
                 {
-                    _transients[packet.key] = (packet.value != null) ? packet.value.ToString() : null;
+                    _transients[packet.key] = stringValue;
                 }
                 else
                 {
